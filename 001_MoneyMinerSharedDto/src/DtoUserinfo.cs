@@ -3,9 +3,11 @@ using LanlaTor.AppShared.Dto;
 namespace MoneyMiner.Shared.Dto
 {
   /// <summary>
-  /// Declares nothing beyond DtoUser; any field it carries comes from that base type.
+  /// The fields of DtoUser, plus the user's unpaid earnings and saved PayPal account.
   /// </summary>
   public class DtoUserinfo:DtoUser
   {
+    public decimal UnpaidEarnings { get; set; }
+    public string PaypalAccount { get; set; }
   }
 }
