@@ -28,7 +28,7 @@ namespace MoneyMiner.Droid
             {
                 base.OnCreate(savedInstanceState);
 
-                SetContentView(Resource.Layout.Login);
+                SetContentView(Resource.Layout.LoginLayout);
 
                 webApi = new WebApi(Globals.BaseAddress, Globals.WebApiPassword, Globals.Salt, Globals.Auth);
                 webApi.Completed += WebApi_Completed;
@@ -45,10 +45,10 @@ namespace MoneyMiner.Droid
 
         private void InitLayout()
         {
-            Button btnLogin = FindViewById<Button>(Resource.Id.ap15);
+            Button btnLogin = FindViewById<Button>(Resource.Id.btnLogin);
             btnLogin.Click += delegate { Login(); };
 
-            ImageView ivBack = FindViewById<ImageView>(Resource.Id.ap2);
+            ImageView ivBack = FindViewById<ImageView>(Resource.Id.imageViewback);
             ivBack.Click += delegate { Finish(); };
         }
 
@@ -72,7 +72,7 @@ namespace MoneyMiner.Droid
                 adView.BringToFront();
                 adView.LoadAd(adRequest);
 
-                RelativeLayout ll = FindViewById<RelativeLayout>(Resource.Id.ap3);
+                RelativeLayout ll = FindViewById<RelativeLayout>(Resource.Id.rlMain);
                 RelativeLayout.LayoutParams lp = new RelativeLayout.LayoutParams(-1, -2);
                 lp.AddRule(LayoutRules.AlignParentBottom);
                 lp.AddRule(LayoutRules.CenterHorizontal);
@@ -94,7 +94,7 @@ namespace MoneyMiner.Droid
             {
                 if (adView == null) { return; }
 
-                RelativeLayout ll = FindViewById<RelativeLayout>(Resource.Id.ap3);
+                RelativeLayout ll = FindViewById<RelativeLayout>(Resource.Id.rlMain);
                 ll.RemoveView(adView);
 
                 adView.Destroy();
@@ -110,24 +110,24 @@ namespace MoneyMiner.Droid
         {
             try
             {
-                EditText etUsername = FindViewById<EditText>(Resource.Id.ap11);
-                EditText etPassword = FindViewById<EditText>(Resource.Id.ap13);
+                EditText etUsername = FindViewById<EditText>(Resource.Id.etEmail);
+                EditText etPassword = FindViewById<EditText>(Resource.Id.etPassword);
 
                 etUsername.Text = etUsername.Text.Trim();
                 etPassword.Text = etPassword.Text.Trim();
 
                 if (etUsername.Text.Length < 4)
                 {
-                    throw new ArgumentException(Resources.GetString(Resource.String.about15));
+                    throw new ArgumentException(Resources.GetString(Resource.String.errorInvalidEmail));
                 }
                 else if (Helper.IsValidEmail(etUsername.Text) == false)
                 {
-                    throw new ArgumentException(Resources.GetString(Resource.String.about15));
+                    throw new ArgumentException(Resources.GetString(Resource.String.errorInvalidEmail));
                 }
 
                 if (etPassword.Text.Length < 6)
                 {
-                    throw new ArgumentException(Resources.GetString(Resource.String.about14));
+                    throw new ArgumentException(Resources.GetString(Resource.String.errorPasswordToShort));
                 }
 
                 password = etPassword.Text;
@@ -141,7 +141,7 @@ namespace MoneyMiner.Droid
                 };
 
                 webApi.PostDataEncrypted<DtoUserinfo>("Login", user);
-                Toast.MakeText(this, Resources.GetString(Resource.String.login4), ToastLength.Short).Show();
+                Toast.MakeText(this, Resources.GetString(Resource.String.LoginInProgress), ToastLength.Short).Show();
             }
             catch (ArgumentException ex)
             {
@@ -158,12 +158,12 @@ namespace MoneyMiner.Droid
         {
             get
             {
-                ProgressBar pb = FindViewById<ProgressBar>(Resource.Id.ap16);
+                ProgressBar pb = FindViewById<ProgressBar>(Resource.Id.ActivityIndicator);
                 return pb.Visibility == ViewStates.Visible;
             }
             set
             {
-                ProgressBar pb = FindViewById<ProgressBar>(Resource.Id.ap16);
+                ProgressBar pb = FindViewById<ProgressBar>(Resource.Id.ActivityIndicator);
 
                 if (value == true)
                 {
