@@ -16,9 +16,7 @@ namespace MoneyMiner.Tests
     {
         static string Tap(Activity screen, int button, params (int id, string text)[] fields)
         {
-            foreach (var (id, text) in fields)
-                screen.FindViewById<EditText>(id).Text = text;
-            screen.FindViewById<Button>(button).PerformClick();
+            Host.Tap(screen, button, fields);
             return Toast.LastText;
         }
 
