@@ -180,11 +180,11 @@ namespace MoneyMiner.Tests
         }
 
         [Fact]
-        public void PostDataSendsPlainJsonWithTheCredentials()
+        public async Task PostDataSendsPlainJsonWithTheCredentials()
         {
             var echo = WebApplication.Create(new[] { "--urls", "http://127.0.0.1:0" });
             echo.MapPost("Echo", async (HttpRequest request) => Results.Text(await new StreamReader(request.Body).ReadToEndAsync(), "application/json"));
-            echo.StartAsync().Wait();
+            await echo.StartAsync();
             try
             {
                 var (reply, route, completed) = Call(App(echo.Urls.First()), api => api.PostData<DtoUser>("Echo", new DtoUser { Username = "ann" }));
@@ -195,7 +195,7 @@ namespace MoneyMiner.Tests
             }
             finally
             {
-                echo.StopAsync().Wait();
+                await echo.StopAsync();
             }
         }
     }
