@@ -22,8 +22,7 @@ string Arg(int i) => args.Length > first + i ? args[first + i] : "";
 switch (command)
 {
     case "newuser":
-        Host.Tap(Activity.Launch<NewUserActivity>(), Resource.Id.btnNewUser,
-            (Resource.Id.etEmail, Arg(1)), (Resource.Id.etPassword, Arg(2)), (Resource.Id.etPassword2, Arg(3)));
+        Host.NewUser(Arg(1), Arg(2), Arg(3));
         break;
     case "login":
         Host.Login(Arg(1), Arg(2));
@@ -48,6 +47,12 @@ return 0;
 /// </summary>
 public static class Host
 {
+    public static Activity NewUser(string email, string password, string repeat)
+    {
+        return Tap(Activity.Launch<NewUserActivity>(), Resource.Id.btnNewUser,
+            (Resource.Id.etEmail, email), (Resource.Id.etPassword, password), (Resource.Id.etPassword2, repeat));
+    }
+
     public static Activity Login(string email, string password)
     {
         return Tap(Activity.Launch<LoginActivity>(), Resource.Id.btnLogin, (Resource.Id.etEmail, email), (Resource.Id.etPassword, password));

@@ -47,12 +47,6 @@ namespace MoneyMiner.Tests
             store = server.Store;
         }
 
-        static Activity NewUser(string email, string password, string repeat)
-        {
-            return Host.Tap(Activity.Launch<NewUserActivity>(), Resource.Id.btnNewUser,
-                (Resource.Id.etEmail, email), (Resource.Id.etPassword, password), (Resource.Id.etPassword2, repeat));
-        }
-
         static string NewEmail()
         {
             return Guid.NewGuid().ToString("N") + "@example.com";
@@ -63,13 +57,13 @@ namespace MoneyMiner.Tests
         {
             string email = NewEmail();
 
-            Assert.True(NewUser(" " + email, " secret1 ", "secret1").IsFinishing);
+            Assert.True(Host.NewUser(" " + email, " secret1 ", "secret1").IsFinishing);
             Assert.Equal(email, Globals.UserInfo.Email);
             Assert.Equal(store.Users.Single(u => u.Username == email).UserId, Globals.UserInfo.UserId);
             Assert.Equal(email, Globals.Settings.Username);
             Assert.Equal("secret1", Globals.Settings.Password);
 
-            Assert.False(NewUser(email, "secret2", "secret2").IsFinishing);
+            Assert.False(Host.NewUser(email, "secret2", "secret2").IsFinishing);
             Assert.Contains(email, Toast.LastText);
             Assert.Equal("secret1", store.Users.Single(u => u.Username == email).Password);
         }
@@ -78,7 +72,7 @@ namespace MoneyMiner.Tests
         public void LoginTakesOnlyTheRightPassword()
         {
             string email = NewEmail();
-            NewUser(email, "secret1", "secret1");
+            Host.NewUser(email, "secret1", "secret1");
             Globals.UserInfo = null;
             Globals.Settings.Username = Globals.Settings.Password = "";
 
@@ -105,7 +99,7 @@ namespace MoneyMiner.Tests
             Assert.Equal("Unknown user.", Toast.LastText);
 
             string email = NewEmail();
-            NewUser(email, "secret1", "secret1");
+            Host.NewUser(email, "secret1", "secret1");
             Host.Login(email, "secret1");
 
             Assert.True(Payout("payee@example.com").IsFinishing);
@@ -123,7 +117,7 @@ namespace MoneyMiner.Tests
             {
                 Assert.False(Host.Login(NewEmail(), "secret1").IsFinishing);
                 Assert.Equal("Not Found", Toast.LastText);
-                Assert.False(NewUser(NewEmail(), "secret1", "secret1").IsFinishing);
+                Assert.False(Host.NewUser(NewEmail(), "secret1", "secret1").IsFinishing);
                 Assert.Equal("Server connection failed!", Toast.LastText);
             }
             finally
