@@ -66,6 +66,7 @@ namespace MoneyMiner.Tests
             Assert.False(Host.NewUser(email, "secret2", "secret2").IsFinishing);
             Assert.Contains(email, Toast.LastText);
             Assert.Equal("secret1", store.Users.Single(u => u.Username == email).Password);
+            Assert.Equal("secret1", Globals.Settings.Password);
         }
 
         [Fact]
@@ -171,6 +172,10 @@ namespace MoneyMiner.Tests
             var withoutCredentials = new WebApi(Globals.BaseAddress, Globals.WebApiPassword, Globals.Salt);
             Assert.Equal(("Unauthorized", "Login", false), Call(withoutCredentials, api => api.PostDataEncrypted<DtoUserinfo>("Login", new DtoUser())));
             Assert.Equal(("Not Found", "NoSuchRoute", false), Call(App(Globals.BaseAddress), api => api.PostDataEncrypted<DtoResponse>("NoSuchRoute", new DtoUser())));
+
+            var fireAndForget = App(Globals.BaseAddress);
+            Assert.Equal(("Not Found", "NoSuchRoute", false), Call(fireAndForget, api => api.PostDataEncrypted("NoSuchRoute", new DtoUser())));
+            Assert.False(fireAndForget.IsRunning);
         }
 
         [Fact]

@@ -43,6 +43,12 @@ namespace MoneyMiner.Droid
             }
         }
 
+        protected override void OnDestroy()
+        {
+            StopAdView();
+            base.OnDestroy();
+        }
+
         private void InitLayout()
         {
             Button btnLogin = FindViewById<Button>(Resource.Id.btnLogin);
@@ -110,6 +116,8 @@ namespace MoneyMiner.Droid
         {
             try
             {
+                if (IsWorking) { return; }
+
                 EditText etUsername = FindViewById<EditText>(Resource.Id.etEmail);
                 EditText etPassword = FindViewById<EditText>(Resource.Id.etPassword);
 

@@ -58,15 +58,17 @@ namespace MoneyMiner.Droid
             }
         }
 
+        protected override void OnDestroy()
+        {
+            StopAdView();
+            base.OnDestroy();
+        }
+
         private void InitLayout()
         {
             var btnNewUser = FindViewById<Button>(Resource.Id.btnNewUser);
             btnNewUser.Click += delegate
             {
-                var etPassword = FindViewById<EditText>(Resource.Id.etPassword);
-                // This stores the field text before it is trimmed and validated; the value saved
-                // after a successful reply replaces it.
-                Globals.Settings.Password = etPassword.Text;
                 CreateNewUser();
             };
             var ivBack = FindViewById<ImageView>(Resource.Id.imageViewback);
@@ -141,6 +143,11 @@ namespace MoneyMiner.Droid
         {
             try
             {
+                // A tap while the last request is still in flight sends nothing more.
+                if (IsWorking)
+                {
+                    return;
+                }
 
                 var etEmail = FindViewById<EditText>(Resource.Id.etEmail);
                 var etPassword = FindViewById<EditText>(Resource.Id.etPassword);

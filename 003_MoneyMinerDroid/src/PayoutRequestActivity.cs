@@ -53,6 +53,12 @@ namespace MoneyMiner.Droid
             }
         }
 
+        protected override void OnDestroy()
+        {
+            StopAdView();
+            base.OnDestroy();
+        }
+
         private void InitLayout()
         {
             var btnPayoutRequest = FindViewById<Button>(Resource.Id.btnPayoutRequest);
@@ -141,6 +147,11 @@ namespace MoneyMiner.Droid
         {
             try
             {
+                // A tap while the last request is still in flight sends nothing more.
+                if (IsWorking)
+                {
+                    return;
+                }
                 var etPaypalEmail = FindViewById<EditText>(Resource.Id.etPaypalAccount);
                 // The trimmed text is written back to the field, so the user sees exactly what is
                 // sent.

@@ -68,9 +68,17 @@ namespace Android.App
             return views.TryGetValue(id, out var view) ? (T)view : null;
         }
 
+        protected virtual void OnDestroy()
+        {
+        }
+
+        /// <summary>
+        /// Android destroys a finished activity; the stand-in does so at once.
+        /// </summary>
         public void Finish()
         {
             IsFinishing = true;
+            OnDestroy();
         }
     }
 

@@ -119,6 +119,7 @@ namespace LanlaTor.AppShared.Classes
             }
             catch (Exception ex)
             {
+                hasPendingRequest = false;
                 if (Failed != null)
                     Failed(ex.Message, route);
             }
@@ -174,6 +175,7 @@ namespace LanlaTor.AppShared.Classes
             }
             catch (Exception ex)
             {
+                hasPendingRequest = false;
                 if (Failed != null)
                     Failed(ex.Message, route);
             }
@@ -235,6 +237,7 @@ namespace LanlaTor.AppShared.Classes
             }
             catch (Exception ex)
             {
+                hasPendingRequest = false;
                 if (Failed != null)
                     Failed(ex.Message, route);
             }
@@ -275,9 +278,16 @@ namespace LanlaTor.AppShared.Classes
                 hasPendingRequest = true;
                 lastRequest = DateTime.Now;
                 HttpResponseMessage response = await m_HttpClient.PostAsync(GetUrl(route), httpContent);
+                hasPendingRequest = false;
+                if (!response.IsSuccessStatusCode)
+                {
+                    if (Failed != null)
+                        Failed(response.ReasonPhrase, route);
+                }
             }
             catch (Exception ex)
             {
+                hasPendingRequest = false;
                 if (Failed != null)
                     Failed(ex.Message, route);
             }
