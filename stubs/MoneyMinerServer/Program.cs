@@ -1,6 +1,6 @@
 // Stand-in for MoneyMiner's web API server: an in-memory ASP.NET Core minimal API that reads and
 // answers what the app's WebApi sends, a DtoEncrypted whose Data is the DTO's JSON encrypted with
-// the secret and salt it shares with the app (see 003_MoneyMinerDroid/src/Classes/Globals.cs).
+// the secret and salt it shares with the app (see MoneyMiner.Droid/src/Classes/Globals.cs).
 // Start: dotnet run --project stubs/MoneyMinerServer -- --urls http://127.0.0.1:5080
 using System;
 using System.Collections.Generic;
