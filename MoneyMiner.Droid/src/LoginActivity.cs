@@ -78,15 +78,15 @@ namespace MoneyMiner.Droid
                 adView.BringToFront();
                 adView.LoadAd(adRequest);
 
-                RelativeLayout ll = FindViewById<RelativeLayout>(Resource.Id.rlMain);
-                RelativeLayout.LayoutParams lp = new RelativeLayout.LayoutParams(-1, -2);
+                RelativeLayout rlMain = FindViewById<RelativeLayout>(Resource.Id.rlMain);
+                RelativeLayout.LayoutParams lp = new RelativeLayout.LayoutParams(RelativeLayout.LayoutParams.MatchParent, RelativeLayout.LayoutParams.WrapContent);
                 lp.AddRule(LayoutRules.AlignParentBottom);
                 lp.AddRule(LayoutRules.CenterHorizontal);
 
                 adView.LayoutParameters = lp;
                 adView.SetBackgroundColor(Color.Transparent);
 
-                ll.AddView(adView);
+                rlMain.AddView(adView);
             }
             catch (Exception ex)
             {
@@ -100,8 +100,8 @@ namespace MoneyMiner.Droid
             {
                 if (adView == null) { return; }
 
-                RelativeLayout ll = FindViewById<RelativeLayout>(Resource.Id.rlMain);
-                ll.RemoveView(adView);
+                RelativeLayout rlMain = FindViewById<RelativeLayout>(Resource.Id.rlMain);
+                rlMain.RemoveView(adView);
 
                 adView.Destroy();
                 adView = null;

@@ -104,10 +104,10 @@ namespace MoneyMiner.Droid
                 adView.LoadAd(adRequest);
 
                 var rlMain = FindViewById<RelativeLayout>(Resource.Id.rlMain);
-                var relativeLayout1 = new RelativeLayout.LayoutParams(RelativeLayout.LayoutParams.MatchParent, RelativeLayout.LayoutParams.WrapContent);
-                relativeLayout1.AddRule(LayoutRules.AlignParentBottom);
-                relativeLayout1.AddRule(LayoutRules.CenterHorizontal);
-                adView.LayoutParameters = relativeLayout1;
+                var layoutParams = new RelativeLayout.LayoutParams(RelativeLayout.LayoutParams.MatchParent, RelativeLayout.LayoutParams.WrapContent);
+                layoutParams.AddRule(LayoutRules.AlignParentBottom);
+                layoutParams.AddRule(LayoutRules.CenterHorizontal);
+                adView.LayoutParameters = layoutParams;
                 adView.SetBackgroundColor(Color.Transparent);
 
                 rlMain.AddView(adView);
