@@ -102,10 +102,10 @@ namespace LanlaTor.AppShared.Classes
                 if (response.IsSuccessStatusCode)
                 {
                     hasPendingRequest = false;
-                    string sct = await response.Content.ReadAsStringAsync();
+                    string content = await response.Content.ReadAsStringAsync();
                     JsonSerializerSettings settings = new JsonSerializerSettings();
                     settings.Converters.Add(new IsoDateTimeConverter());
-                    T ret = JsonConvert.DeserializeObject<T>(sct, settings);
+                    T ret = JsonConvert.DeserializeObject<T>(content, settings);
 
                     if (Completed != null)
                         Completed(ret, route);
@@ -158,10 +158,10 @@ namespace LanlaTor.AppShared.Classes
                 if (response.IsSuccessStatusCode)
                 {
                     hasPendingRequest = false;
-                    string sct = await response.Content.ReadAsStringAsync();
+                    string content = await response.Content.ReadAsStringAsync();
                     JsonSerializerSettings settings = new JsonSerializerSettings();
                     settings.Converters.Add(new IsoDateTimeConverter());
-                    T ret = JsonConvert.DeserializeObject<T>(sct, settings);
+                    T ret = JsonConvert.DeserializeObject<T>(content, settings);
 
                     if (Completed != null)
                         Completed(ret, route);
@@ -219,8 +219,8 @@ namespace LanlaTor.AppShared.Classes
                 if (response.IsSuccessStatusCode)
                 {
                     hasPendingRequest = false;
-                    var sct = await response.Content.ReadAsByteArrayAsync();
-                    var tmpEnc = JsonConvert.DeserializeObject<DtoEncrypted>(Encoding.UTF8.GetString(sct), settings);
+                    var content = await response.Content.ReadAsByteArrayAsync();
+                    var tmpEnc = JsonConvert.DeserializeObject<DtoEncrypted>(Encoding.UTF8.GetString(content), settings);
 
                     var decrypted = m_Enc.Decrypt(tmpEnc.Data);
                     var decryptedObject = JsonConvert.DeserializeObject<T>(Encoding.UTF8.GetString(decrypted), settings);
@@ -258,9 +258,6 @@ namespace LanlaTor.AppShared.Classes
                         }
                     }
                 }
-
-                JsonSerializerSettings settings = new JsonSerializerSettings();
-                settings.Converters.Add(new IsoDateTimeConverter());
 
                 var tmpJson = JsonConvert.SerializeObject(obj, Formatting.Indented, new IsoDateTimeConverter());
                 DtoEncrypted enc = new Dto.DtoEncrypted(m_Enc.Encrypt(tmpJson));
