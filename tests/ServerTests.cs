@@ -38,11 +38,11 @@ namespace MoneyMiner.Tests
         }
     }
 
-    public class JobTests : IClassFixture<ServerFixture>
+    public class ServerTests : IClassFixture<ServerFixture>
     {
         readonly Store store;
 
-        public JobTests(ServerFixture server)
+        public ServerTests(ServerFixture server)
         {
             store = server.Store;
         }
